@@ -7,13 +7,13 @@ using Xunit;
 
 namespace Microsoft.Forums.ForumsClient.Tests
 {
-    public class SynchronizationControllerTests : System.IDisposable
+    public class SubscriptionTests : System.IDisposable
     {
         private string databasePath = System.IO.Path.GetTempFileName();
         private string connectionString;
         private SynchronizationController controller;
 
-        public SynchronizationControllerTests()
+        public SubscriptionTests()
         {
             connectionString = "Data Source=" + databasePath;
             controller = new SynchronizationController(
@@ -23,6 +23,8 @@ namespace Microsoft.Forums.ForumsClient.Tests
 
         public void Dispose()
         {
+            PreviewForumsCollection.Instance.Clear();
+            BrandForumsCollection.AvailableForumsCollection.Clear();
             Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
             System.IO.File.Delete(databasePath);
         }
@@ -68,6 +70,25 @@ namespace Microsoft.Forums.ForumsClient.Tests
                     store.Forums.Select(f => f.Id).OrderBy(i => i).ToArray(),
                     store.ForumPropertySets.Select(p => p.ForumId).OrderBy(i => i).ToArray());
             }
+        }
+
+        [Fact]
+        public void AddsToTheAvailableForumsOnlyThoseNeitherInThePreviewAreaNorSubscribed()
+        {
+            List<Forum> forums = controller.GetAvailableForums("MSDN", 1033);
+
+            PreviewForumsCollection.Instance.Add(forums[1]);
+            controller.SubscribeToForum(forums[2], new ForumPropertySet() { InitialSyncAge = 7, SyncFrequency = 10 });
+
+            // GetAvailableForums makes new Forum objects on each call: they are matched by Id.
+            foreach (Forum forum in controller.GetAvailableForums("MSDN", 1033))
+            {
+                BrandForumsCollection.AddToBrandForumsCollection(forum, connectionString);
+            }
+
+            Assert.Equal(
+                new System.Guid[] { forums[0].Id, forums[3].Id },
+                BrandForumsCollection.AvailableForumsCollection.Select(f => f.Id).ToArray());
         }
     }
 }
